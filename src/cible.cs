@@ -20,9 +20,8 @@ public class cible : MonoBehaviour {
     IEnumerator Disappear() {
         renderer.enabled = false;
         hasDisappeared = true;
-        // The object lives on until audio.clip finishes, not impact, so the one-shot is not cut
-        // off.
-        yield return new WaitForSeconds(audio.clip.length);
+        // The object lives on until impact finishes, so the one-shot is not cut off.
+        yield return new WaitForSeconds(this.impact.length);
         Destroy(this.gameObject);
     }
 
