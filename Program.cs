@@ -14,7 +14,7 @@ public static class Program {
 
     public static void Main() {
         Load();
-        for (var line = ""; line != null && !Application.quit; line = Console.ReadLine()) {
+        for (var line = ""; line != null; line = Application.quit ? null : Console.ReadLine()) {
             var a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (line == "escape") Input.key = line;
             else if (a.Length > 0) Engine.Play(float.Parse(a[0]));
