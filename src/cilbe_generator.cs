@@ -7,7 +7,7 @@ public class cilbe_generator : MonoBehaviour {
     static int totalTime = 30;
     float finalTime = 0.0f,
         seconde = 0.0f, 
-        miserableScore = 1.0f;
+        bestTime = 1.0f;
     public GUIText tempsRestant;
 
     int c = 0;
@@ -32,14 +32,14 @@ public class cilbe_generator : MonoBehaviour {
 		if(cible.GetComponent<cible>().hasDisappeared)
 		{
 		    Generate();
-		    // miserableScore starts at 1.0, so only hits faster than the one-second lifetime are
+		    // bestTime starts at 1.0, so only hits faster than the one-second lifetime are
 		    // recorded.
-		    if(timeEllapsed<miserableScore){
-		        miserableScore = timeEllapsed;
+		    if(timeEllapsed<bestTime){
+		        bestTime = timeEllapsed;
 		    }
 		    timeEllapsed = 0.0f;
 		    c++;
-		    compteur.MiseAJour(c, miserableScore);
+		    compteur.MiseAJour(c, bestTime);
 			}
 		else if(timeEllapsed>timeMax)
 	        {
