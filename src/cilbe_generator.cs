@@ -10,7 +10,7 @@ public class cilbe_generator : MonoBehaviour {
         bestTime = 1.0f;
     public GUIText tempsRestant;
 
-    int c = 0;
+    int hits = 0;
     GameObject cible;
     void Generate()
     {
@@ -38,8 +38,8 @@ public class cilbe_generator : MonoBehaviour {
 		        bestTime = timeEllapsed;
 		    }
 		    timeEllapsed = 0.0f;
-		    c++;
-		    compteur.MiseAJour(c, bestTime);
+		    hits++;
+		    compteur.MiseAJour(hits, bestTime);
 			}
 		else if(timeEllapsed>timeMax)
 	        {

@@ -20,11 +20,11 @@ public class compteur : MonoBehaviour {
 		}
 	}
 	
-	public static void MiseAJour(int c, float meilleur)
+	public static void MiseAJour(int hits, float meilleur)
 	{
 	    // Stores the best reaction time, already reduced by the caller, not the latest one.
 	    temps = meilleur;
-		count = c;
+		count = hits;
 	}
 	
 	public static void AfficherScore()
